@@ -434,8 +434,8 @@ namespace Scorecard.Serializable
         {
             #region Member Variables
             /// <summary>
-            /// StringCollection serializes as a Columns element holding one &lt;string&gt; child
-            /// per entry, in list order.
+            /// With XmlElement on the StringCollection, each entry is written as its own Columns
+            /// element directly under ColumnDetails, in list order.
             /// </summary>
             private StringCollection _columns = new StringCollection();
             #endregion
